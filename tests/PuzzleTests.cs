@@ -1,0 +1,31 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+public class PuzzleTests
+{
+    [Fact]
+    public void StartDealsSpritesAndLaysTilesOnDifferentCells()
+    {
+        AppBrain brain = Program.LoadScene();
+        Assert.Equal(15, brain.parts.Select(p => p.transform.position).Distinct().Count());
+        foreach (Part part in brain.parts)
+        {
+            Assert.Contains(part.transform.position, Enumerable.Range(0, 15).Select(Program.Cell));
+            Assert.Same(brain.sprites[part.index], part.gameObject.GetComponent<SpriteRenderer>().sprite);
+        }
+    }
+
+    [Fact]
+    public void ClickSlidesOnlyATileBesideTheEmptyCell()
+    {
+        AppBrain brain = Program.LoadScene();
+        Part far = brain.parts.Find(p => p.transform.position == Program.Cell(0));
+        Part beside = brain.parts.Find(p => p.transform.position == Program.Cell(14));
+        far.OnPointerClick(new PointerEventData());
+        beside.OnPointerClick(new PointerEventData());
+        Assert.Equal(Program.Cell(0), far.transform.position);
+        Assert.Equal(Program.Cell(15), beside.transform.position);
+    }
+}
