@@ -28,4 +28,21 @@ public class PuzzleTests
         Assert.Equal(Program.Cell(0), far.transform.position);
         Assert.Equal(Program.Cell(15), beside.transform.position);
     }
+
+    [Fact]
+    public void WinFollowsTheBoard()
+    {
+        AppBrain brain = Program.LoadScene();
+        foreach (Part part in brain.parts)
+        {
+            part.transform.position = Program.Cell(part.index);
+        }
+        Program.RunFrames(100);
+        Assert.True(brain.win);
+
+        brain.parts[0].transform.position = Program.Cell(brain.parts[1].index);
+        brain.parts[1].transform.position = Program.Cell(brain.parts[0].index);
+        Program.RunFrames(100);
+        Assert.False(brain.win);
+    }
 }

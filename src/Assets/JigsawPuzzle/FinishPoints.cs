@@ -9,10 +9,7 @@ public class FinishPoints : MonoBehaviour
     {
         if (collision.gameObject.TryGetComponent(out Part p))
         {
-            if (index == p.index)
-            {
-                part_on_current_place = true;
-            }
+            part_on_current_place = index == p.index;
         }
     }
 }
