@@ -1,4 +1,4 @@
-// The host's part: builds the scene and sends the engine's messages and clicks.
+// The host's part: builds the scene and sends the engine's messages.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -57,7 +57,7 @@ public class Program
         while ((line = Console.ReadLine()) != null)
         {
             Part part = brain.parts.Find(p => (p.index + 1).ToString() == line.Trim());
-            part?.gameObject.GetComponent<IPointerClickHandler>().OnPointerClick(new PointerEventData());
+            part?.OnPointerClick(new PointerEventData());
             RunFrames(100);
             Print(brain);
             Console.WriteLine("win: " + brain.win);

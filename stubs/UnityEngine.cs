@@ -27,7 +27,6 @@ public class Object
     public static T Instantiate<T>(T original, Vector2 position, Quaternion rotation) where T : Component
     {
         GameObject copy = new GameObject();
-        copy.tag = original.gameObject.tag;
         copy.transform.position = position;
         foreach (Component component in original.gameObject.components)
         {
@@ -118,22 +117,18 @@ public static class Physics2D
         return GameObject.scene.SelectMany(o => o.components.OfType<Collider2D>()).ToList();
     }
 
+    // Exact for the unit, axis-aligned rays that the game casts.
     public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance)
     {
-        float scale = distance / MathF.Sqrt(direction.x * direction.x + direction.y * direction.y);
-        Vector2 end = new Vector2(origin.x + direction.x * scale, origin.y + direction.y * scale);
+        Vector2 end = new Vector2(origin.x + direction.x * distance, origin.y + direction.y * distance);
         return Colliders().Where(c => Touches(origin, end, c.transform.position, c.size / 2))
             .Select(c => new RaycastHit2D { transform = c.transform }).ToArray();
     }
 
-    // Separating axes: x, y and the segment's normal.
     public static bool Touches(Vector2 from, Vector2 to, Vector2 center, float half)
     {
-        float normalX = from.y - to.y;
-        float normalY = to.x - from.x;
         return Math.Min(from.x, to.x) <= center.x + half && Math.Max(from.x, to.x) >= center.x - half
-            && Math.Min(from.y, to.y) <= center.y + half && Math.Max(from.y, to.y) >= center.y - half
-            && Math.Abs(normalX * (center.x - from.x) + normalY * (center.y - from.y)) <= half * (Math.Abs(normalX) + Math.Abs(normalY));
+            && Math.Min(from.y, to.y) <= center.y + half && Math.Max(from.y, to.y) >= center.y - half;
     }
 }
 

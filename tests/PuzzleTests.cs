@@ -15,6 +15,11 @@ public class PuzzleTests
             Assert.Contains(part.transform.position, Enumerable.Range(0, 15).Select(Program.Cell));
             Assert.Same(brain.sprites[part.index], part.gameObject.GetComponent<SpriteRenderer>().sprite);
         }
+        for (int n = 0; n < 20; n++)
+        {
+            int[] board = Program.LoadScene().parts.Select(p => p.index).ToArray();
+            Assert.Equal(0, board.Select((a, i) => board.Skip(i).Count(b => b < a)).Sum() % 2);
+        }
     }
 
     [Fact]

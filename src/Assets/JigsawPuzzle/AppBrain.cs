@@ -61,12 +61,19 @@ public class AppBrain : MonoBehaviour
     {
         now.AddRange(parts);
         parts.Clear();
+        int inversions = 0;
 
         for (int i = 0; i < sprites.Count; i++)
         {
             Part p = now[Random.Range(0, now.Count)];
+            inversions += now.FindAll(q => q.index < p.index).Count;
             parts.Add(p);
             now.Remove(p);
+        }
+        // An odd permutation can't be solved.
+        if (inversions % 2 == 1)
+        {
+            parts.Reverse(0, 2);
         }
     }
 
