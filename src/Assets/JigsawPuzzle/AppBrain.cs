@@ -81,21 +81,21 @@ public class AppBrain : MonoBehaviour
     {
         if (Time.frameCount % 100 == 0)
         {
-            bool y = false;
+            bool solved = false;
             foreach (FinishPoints p in finishPoints)
             {
                 if (!p.part_on_current_place)
                 {
                     win = false;
-                    y = false;
+                    solved = false;
                     return;
                 }
                 else
                 {
-                    y = true;
+                    solved = true;
                 }
             }
-            if (y)
+            if (solved)
             {
                 win = true;
             }
